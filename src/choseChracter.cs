@@ -83,14 +83,15 @@ public class choseChracter : MonoBehaviour
         {
             jelly.Add(item);
         }
-        // Leaves i at the first list entry whose name matches the saved "chosenCharacter".
+        // Leaves i at the first list entry whose name matches the saved "chosenCharacter", or at
+        // jelly.Count when none does (nothing saved yet): then nothing shifts.
         for (i = 0; i < jelly.Count && !(jelly[i].name == PlayerPrefs.GetString("chosenCharacter")); i++)
         {
         }
         // Shifts every item left in 1.5 steps until the match sits at x = 0. For example, a match
         // at 3 takes two passes. Exact comparison holds because 1.5 and its multiples are exact in
         // float.
-        while (jelly[i].transform.position.x != 0f)
+        while (i < jelly.Count && jelly[i].transform.position.x != 0f)
         {
             for (int j = 0; j < jelly.Count; j++)
             {
