@@ -78,8 +78,7 @@ public class choseChracter : MonoBehaviour
         xPos = 0f;
         jelly.Clear();
         characters = GameObject.FindGameObjectsWithTag("jellyCube");
-        GameObject[] array = characters;
-        foreach (GameObject item in array)
+        foreach (GameObject item in characters)
         {
             jelly.Add(item);
         }
@@ -141,7 +140,7 @@ public class choseChracter : MonoBehaviour
         // the list.
         if (PlayerPrefs.GetInt("character") >= 3)
         {
-            UnityEngine.Object.Destroy(GameObject.Find("questionMark(Clone)"));
+            Destroy(GameObject.Find("questionMark(Clone)"));
             CheckJellys();
         }
         // The centred item picks the prompt: play for an owned character, unlock for the locked
@@ -183,8 +182,7 @@ public class choseChracter : MonoBehaviour
     {
         jelly.Clear();
         characters = GameObject.FindGameObjectsWithTag("jellyCube");
-        GameObject[] array = characters;
-        foreach (GameObject item in array)
+        foreach (GameObject item in characters)
         {
             jelly.Add(item);
         }

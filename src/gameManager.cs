@@ -19,7 +19,7 @@ public static class gameManager
     /// <summary>
     /// Fourteen background colours, all fully opaque (alpha 255).
     /// </summary>
-    public static Color32[] cameraColor = new Color32[14]
+    public static Color32[] cameraColor = new Color32[]
     {
         new Color32(152, 214, byte.MaxValue, byte.MaxValue),
         new Color32(byte.MaxValue, 225, 115, byte.MaxValue),
@@ -40,9 +40,9 @@ public static class gameManager
     /// <summary>
     /// Six speeds per pod. The two arrays currently hold the same values.
     /// </summary>
-    public static float[] pod1AnimationSpeed = new float[6] { 2.3f, 2.2f, 1.6f, 2.4f, 1.9f, 2.7f };
+    public static float[] pod1AnimationSpeed = new float[] { 2.3f, 2.2f, 1.6f, 2.4f, 1.9f, 2.7f };
 
-    public static float[] pod2AnimationSpeed = new float[6] { 2.3f, 2.2f, 1.6f, 2.4f, 1.9f, 2.7f };
+    public static float[] pod2AnimationSpeed = new float[] { 2.3f, 2.2f, 1.6f, 2.4f, 1.9f, 2.7f };
 
     /// <summary>
     /// The newline splits the title over two lines.
