@@ -84,7 +84,7 @@ public class choseChracter : MonoBehaviour
         }
         // Leaves i at the first list entry whose name matches the saved "chosenCharacter", or at
         // jelly.Count when none does (nothing saved yet): then nothing shifts.
-        for (i = 0; i < jelly.Count && !(jelly[i].name == PlayerPrefs.GetString("chosenCharacter")); i++)
+        for (i = 0; i < jelly.Count && jelly[i].name != PlayerPrefs.GetString("chosenCharacter"); i++)
         {
         }
         // Shifts every item left in 1.5 steps until the match sits at x = 0. For example, a match
@@ -220,10 +220,6 @@ public class choseChracter : MonoBehaviour
         }
         else
         {
-            if (!(hit.collider.transform.position.x == 0f))
-            {
-                return;
-            }
             // A tap on the centred item stores the unlock count under "selectedCharacter".
             PlayerPrefs.SetInt("selectedCharacter", PlayerPrefs.GetInt("character"));
             PlayerPrefs.Save();
