@@ -195,15 +195,15 @@ public class choseChracter : MonoBehaviour
     /// </summary>
     private void MoveJellys()
     {
-        Vector3 vector = Camera.main.ScreenToViewportPoint(Input.mousePosition);
+        Vector3 viewportPoint = Camera.main.ScreenToViewportPoint(Input.mousePosition);
         if (hit.collider.transform.position.x != 0f)
         {
-            if (vector.x > 0.5f)
+            if (viewportPoint.x > 0.5f)
             {
                 xPos += -1.5f;
                 moveActive = true;
             }
-            else if (vector.x < 0.5f)
+            else if (viewportPoint.x < 0.5f)
             {
                 xPos += 1.5f;
                 moveActive = true;
